@@ -158,9 +158,7 @@ public class GameCam : MonoBehaviour
 							rg.setRage(manager.getRageCnt());
 							ia.playClip ("rage");
 						}
-						// Unlike the other items, a pass is spent without a check, and setPassCnt
-						// has no floor at zero.
-						if (hitInfo.collider.name == "passc") {
+						if (hitInfo.collider.name == "passc" && pg.passCnt > 0) {
 							manager.setPassCnt(-1);
 							pg.activate();
 							pg.setPass(manager.getPassCnt());

@@ -8,6 +8,7 @@ public sealed class GameManager
 {
 	private static readonly GameManager instance = new GameManager ();
 	private static MoneyGui moneyGui;
+	private bool unibillStarted;
 	
 	public bool isTalking;
 	public int  money;
@@ -233,8 +234,9 @@ public sealed class GameManager
 	
 	// Startup code
 	public void startUnibill() {
-		// Handlers are added every time this is called, so a second call would run each callback
-		// twice.
+		// The first scene starts again on every return to the menu; the handlers are joined once.
+		if (unibillStarted) return;
+		unibillStarted = true;
 		Unibiller.onBillerReady += onBillerReady;
 		Unibiller.onTransactionsRestored += onTransactionsRestored;
 		Unibiller.onPurchaseCancelled += onCancelled;
@@ -282,6 +284,10 @@ public sealed class GameManager
 		}else if (e.PurchasedItem.Id == "com.examplestudio.mazemaniac.325cheese")
 		{
 			setMoney (325);
+		}
+		moneyGui = Object.FindObjectOfType(typeof(MoneyGui)) as MoneyGui;
+		if (moneyGui != null) {
+			moneyGui.setMoney (money);
 		}
 		setNecTxt ("Purchase Success", "green");
 	}//end onPurchased

@@ -6,10 +6,7 @@ using UnityEngine;
 public class Lever2 : MonoBehaviour {
 	private ActionBtn ab;
 	public bool flipped;
-	/// <summary>
-	/// Static, so every Lever2 in a scene drives the wall of whichever started last.
-	/// </summary>
-	private static WallRotate mw;
+	private WallRotate mw;
 	private bool isEnabled;
     public GameObject go;
 	

@@ -6,10 +6,7 @@ using UnityEngine;
 public class LeverFullRotate : MonoBehaviour {
 	private ActionBtn ab;
 	public bool flipped;
-	/// <summary>
-	/// Static, so all instances share the wall set by the last Start.
-	/// </summary>
-	private static WallFullRotate mw;
+	private WallFullRotate mw;
 	private bool isEnabled;
     public GameObject go;
 	
