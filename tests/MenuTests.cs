@@ -14,7 +14,7 @@ public class MenuTests {
 			Host.Tap(button);
 			Host.Step();
 			Assert.True(GameObject.Find("buttonNoise").audio.isPlaying);
-			Host.Step(36);
+			Host.Step(37);
 			Assert.Equal("menu", Application.loadedLevelName);
 			Host.Step();
 			Assert.Equal(button == "play" ? "groupSelect" : button, Application.loadedLevelName);
