@@ -59,7 +59,7 @@ public class MenuTests {
 	[Fact]
 	public void OptionsFlipSaveAndColourEachSettingOpenFacebookAndEscapeGoesBack() {
 		Boot("options");
-		Camera().AddComponent<OptionsCam>();
+		MainCamera().AddComponent<OptionsCam>();
 		string[] buttons = { "music", "fx", "voice", "facebook" };
 		for (int i = 0; i < buttons.Length; i++) Button(buttons[i], -3 + 2 * i, 0);
 		Host.Step();
@@ -89,7 +89,7 @@ public class MenuTests {
 			MadLevelProfile.SetLevelBoolean("level" + (1 + i / 60) + "-" + (1 + i / 3 % 20), "star_" + (1 + i % 3), true);
 		}
 		MadLevelProfile.SetLevelBoolean("bonus", "star_1", true);
-		Camera().AddComponent<LevelGroupCam>();
+		MainCamera().AddComponent<LevelGroupCam>();
 		Button("stage1", -4, 0);
 		Button("stage2", 0, 0).AddComponent<Stage2Lock>();
 		Button("stage3", 4, 0).AddComponent<Stage3Lock>();
@@ -156,7 +156,7 @@ public class MenuTests {
 		Boot("store");
 		gm.setCape(1);
 		gm.setMoney(40);
-		Camera();
+		MainCamera();
 		Obj("cape", 24.5f, 0).AddComponent<SpriteRenderer>().gameObject.AddComponent<Cape>();
 		Obj("mustache", 17.1f, 0).AddComponent<SpriteRenderer>().gameObject.AddComponent<Mustache>();
 		Obj("ownedcape", 0, 20);

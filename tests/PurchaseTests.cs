@@ -6,7 +6,7 @@ public class PurchaseTests {
 	static GUIText Store() {
 		Boot("menu");
 		Boot("store");
-		Camera();
+		MainCamera();
 		Obj("moneyGui").With<GUIText>().gameObject.AddComponent<MoneyGui>();
 		GameObject txt = Obj("notEnoughTxt");
 		txt.AddComponent<GUIText>();

@@ -42,7 +42,7 @@ static class Scenes {
 		Host.Step();
 	}
 
-	public static GameObject Camera(float x = 0, float y = 0) {
+	public static GameObject MainCamera(float x = 0, float y = 0) {
 		GameObject cam = Obj("Main Camera", x, y);
 		cam.AddComponent<Camera>();
 		return cam;
@@ -60,9 +60,10 @@ static class Scenes {
 
 	// A level as Unity loads it: the mouse, stick, camera, hearts, item buttons and their GUIs,
 	// the clock and the cheese; then one frame.
-	public static GameObject Level(string level = "level1-1") {
+	public static GameObject Level(System.Action stock = null, string level = "level1-1") {
 		Boot(level);
-		Camera().AddComponent<GameCam>();
+		if (stock != null) stock();
+		MainCamera().AddComponent<GameCam>();
 		GameObject mouse = Obj("mouse");
 		mouse.AddComponent<Rigidbody2D>();
 		mouse.AddComponent<SpriteRenderer>();

@@ -28,7 +28,6 @@ public struct Vector3 {
 	public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 	public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 	public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-	public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
 	public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistance) {
 		Vector3 d = target - current;
@@ -39,15 +38,17 @@ public struct Vector3 {
 	// Turns a towards b and blends their lengths; t is clamped to 0..1.
 	public static Vector3 Slerp(Vector3 a, Vector3 b, float t) {
 		t = Mathf.Clamp(t, 0, 1);
-		float ma = a.magnitude, mb = b.magnitude;
-		if (ma == 0 || mb == 0) return a + (b - a) * t;
-		Vector3 da = a / ma, db = b / mb;
-		float dot = Mathf.Clamp(Dot(da, db), -1, 1);
-		Vector3 side = db - da * dot;
-		if (side.magnitude < 1e-6f) return a + (b - a) * t;
-		float angle = (float)Math.Acos(dot) * t;
-		Vector3 dir = da * (float)Math.Cos(angle) + side / side.magnitude * (float)Math.Sin(angle);
-		return dir * (ma + (mb - ma) * t);
+		double ma = a.magnitude, mb = b.magnitude;
+		Vector3 lerp = a + (b - a) * t;
+		if (ma == 0 || mb == 0) return lerp;
+		double[] da = { a.x / ma, a.y / ma, a.z / ma }, db = { b.x / mb, b.y / mb, b.z / mb };
+		double dot = da[0] * db[0] + da[1] * db[1] + da[2] * db[2];
+		double[] side = { db[0] - da[0] * dot, db[1] - da[1] * dot, db[2] - da[2] * dot };
+		double sin = Math.Sqrt(side[0] * side[0] + side[1] * side[1] + side[2] * side[2]);
+		if (sin < 1e-9) return lerp;
+		double angle = Math.Atan2(sin, dot) * t, m = ma + (mb - ma) * t;
+		Func<int, float> axis = i => (float)((da[i] * Math.Cos(angle) + side[i] / sin * Math.Sin(angle)) * m);
+		return new Vector3(axis(0), axis(1), axis(2));
 	}
 	public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 }
