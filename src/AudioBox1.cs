@@ -30,7 +30,7 @@ public class AudioBox1 : MonoBehaviour {
     }
 
     void OnResumeGame(){
-		audio.volume = 1f;
+		audio.volume = manager.voiceV;
     }
 
 	void Update(){

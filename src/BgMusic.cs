@@ -10,7 +10,7 @@ public class BgMusic : MonoBehaviour {
     }
 
     void OnResumeGame(){
-		audio.volume = 0.35f;
+		audio.volume = 0.35f * manager.musicV;
     }
 
 	void Start () {

@@ -31,7 +31,7 @@ public class Grid : MonoBehaviour {
 	
 	void OnResumeGame(){
 		paused = false;
-		audio.volume = .5f;
+		audio.volume = .5f * manager.fxV;
 	}
 	
 	// Use this for initialization

@@ -44,7 +44,7 @@ public class InjuryAudio : MonoBehaviour
     }
     
     void OnResumeGame(){
-	audio.volume = 1;
+	audio.volume = manager.voiceV;
     }
     
     void Update()

@@ -89,7 +89,7 @@ private void configExtras(){
 	void OnResumeGame ()
 	{
 		paused = false;
-		this.audio.volume = .6f;
+		this.audio.volume = .6f * manager.fxV;
 	}
 
     public void setBoost(int boost){

@@ -41,7 +41,7 @@ public class Laser : MonoBehaviour {
     }
     
     void OnResumeGame(){
-	audio.volume = 0.5f;
+	audio.volume = 0.5f * manager.fxV;
     }
 
 	

@@ -40,7 +40,7 @@ public class Laser2 : MonoBehaviour {
     }
     
     void OnResumeGame(){
-	audio.volume = 0.5f;
+	audio.volume = 0.5f * manager.fxV;
     }
 
 	
