@@ -43,7 +43,7 @@ public class Object {
 		copy.transform.rotation = rotation;
 		copy.SetActive(source.activeSelf);
 		foreach (Component c in source.components.Where(c => !(c is Transform))) {
-			copy.Add(c.CloneTo(copy));
+			copy.Add(c.Clone());
 		}
 		return copy;
 	}
@@ -119,7 +119,7 @@ public class Component : Object {
 	public GUIText guiText { get { return gameObject.guiText; } }
 	public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
 
-	internal Component CloneTo(GameObject copy) { return (Component)MemberwiseClone(); }
+	internal Component Clone() { return (Component)MemberwiseClone(); }
 }
 
 public class Behaviour : Component {
