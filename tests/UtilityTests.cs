@@ -1,4 +1,5 @@
 using MadLevelManager;
+using UnityEditor;
 using UnityEngine;
 using Xunit;
 using static Scenes;
@@ -29,5 +30,18 @@ public class UtilityTests {
 		Assert.False(MadGameObject.AnyNull(1, "a"));
 		Assert.False(MadGameObject.AnyNull());
 		Assert.Equal(new[] { 1920, 1080 }, new[] { MadScreen.width, MadScreen.height });
+	}
+
+	[Fact]
+	public void UndoRecordsBothPathsAndDestroysAtOnce() {
+		Host.Reset("menu");
+		GameObject go = Obj("thing");
+		Undo.entries.Clear();
+		MadUndo.RecordObject2(go, "move");
+		MadUndo.DestroyObjectImmediate(go);
+		Assert.Equal(new[] { ("RecordObject", (Object)go, "move"), ("RegisterUndo", go, "move"), ("DestroyObjectImmediate", go, null) },
+			Undo.entries);
+		Assert.True(go == null);
+		Assert.Null(GameObject.Find("thing"));
 	}
 }

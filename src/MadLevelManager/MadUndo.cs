@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEditor;
 
 namespace MadLevelManager {
 /// <summary>
@@ -7,19 +8,23 @@ namespace MadLevelManager {
 public class MadUndo {
 
 	public static void LegacyRegisterSceneUndo(string name) {
+		Undo.RegisterSceneUndo(name);
 	}
 	
 	public static void LegacyRegisterUndo(Object obj, string name) {
+		Undo.RegisterUndo(obj, name);
 	}
 	
 	public static void DestroyObjectImmediate(GameObject gameObject) {
+		Undo.DestroyObjectImmediate(gameObject);
 	}
 	
 	public static void RecordObject(Object obj, string name) {
+		Undo.RecordObject(obj, name);
 	}
 	
 	/// <summary>
-	/// Calls both recording paths, but every method here has an empty body and does nothing.
+	/// Calls both recording paths.
 	/// </summary>
 	public static void RecordObject2(Object obj, string name) {
 		RecordObject(obj, name);
@@ -27,6 +32,7 @@ public class MadUndo {
 	}
 	
 	public static void RegisterCreatedObjectUndo(Object obj, string name) {
+		Undo.RegisterCreatedObjectUndo(obj, name);
 	}
 	
 }
