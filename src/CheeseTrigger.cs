@@ -9,6 +9,7 @@ public class CheeseTrigger : MonoBehaviour {
 	private int newScore;
 	private int oldScore;
 	public bool bonus;
+	private bool ended;
 	private JoyStickInput jsi;
 
 	public AudioClip clip1;
@@ -27,6 +28,8 @@ public class CheeseTrigger : MonoBehaviour {
 	/// time read for scoring does not keep falling.
 	/// </summary>
 	void OnTriggerEnter2D (Collider2D other) {
+		if (ended) return;
+		ended = true;
 		cd.OnPauseGame ();
 		jsi.OnPauseGame ();
 		calcNewScore ();

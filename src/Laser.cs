@@ -49,9 +49,9 @@ public class Laser : MonoBehaviour {
 	void Update () {
         activeTime += Time.deltaTime;
         
-        // Seconds 0-1 off, 1-2 on, 2-3 off, and so on; the sound restarts every frame it is off.
+        // Seconds 0-1 off, 1-2 on, 2-3 off, and so on; the sound plays while it is off.
         if((int)(activeTime)%2 == 0){
-            audio.Play();
+            if(!audio.isPlaying) audio.Play();
             gameObject.renderer.enabled = false;
             canHurt = false;
         }else{
@@ -101,7 +101,7 @@ public class Laser : MonoBehaviour {
 	}
     
     void OnTriggerStay2D(Collider2D other) {
-        inTrig = true;
+        if(other.gameObject.name == "mouse") inTrig = true;
     }
 
     void OnTriggerExit2D(Collider2D other) {

@@ -53,7 +53,7 @@ public class Laser2 : MonoBehaviour {
             gameObject.renderer.enabled = true;
             canHurt = true;
         }else{
-            audio.Play();
+            if(!audio.isPlaying) audio.Play();
             gameObject.renderer.enabled = false;
             canHurt = false; 
         }
@@ -99,7 +99,7 @@ public class Laser2 : MonoBehaviour {
 	}
     
     void OnTriggerStay2D(Collider2D other) {
-        inTrig = true;
+        if(other.gameObject.name == "mouse") inTrig = true;
     }
 
     void OnTriggerExit2D(Collider2D other) {

@@ -73,6 +73,7 @@ public class HazardTests {
 		GameObject laser = Hazard<Laser>("laser"), laser2 = Hazard<Laser2>("laser2");
 		Assert.False(laser.renderer.enabled);
 		Assert.True(laser2.renderer.enabled);
+		laser.audio.clip = laser2.audio.clip = new AudioClip("hum", .6f);
 		Send(laser, "OnTriggerEnter2D", mouse);
 		Assert.Equal(4, Hearts().health);
 		Send(laser2, "OnTriggerEnter2D", mouse);
@@ -82,11 +83,26 @@ public class HazardTests {
 		Assert.True(laser.renderer.enabled && !laser2.renderer.enabled);
 		Send(laser, "OnTriggerEnter2D", mouse);
 		Assert.Equal(2, Hearts().health);
-		Host.Step(50);
+		// The hum plays through while the beam is dark, not restarting each frame.
+		Host.Step(20);
+		Assert.False(laser.audio.isPlaying);
+		Host.Step(30);
 		Send(laser2, "OnTriggerEnter2D", mouse);
 		Assert.Equal(2, Hearts().health);
-		Host.Step(100);
+		Host.Step(20);
+		Assert.False(laser2.audio.isPlaying);
+		Host.Step(80);
 		Send(laser2, "OnTriggerEnter2D", mouse);
+		Assert.Equal(1, Hearts().health);
+		// A crate left in the beam does not hurt the mouse that walked out of it.
+		Collider2D crate = Obj("crate").AddComponent<Collider2D>();
+		Send(laser, "OnTriggerEnter2D", crate);
+		Send(laser, "OnTriggerEnter2D", mouse);
+		Send(laser, "OnTriggerExit2D", mouse);
+		for (int i = 0; i < 100; i++) {
+			Send(laser, "OnTriggerStay2D", crate);
+			Host.Step();
+		}
 		Assert.Equal(1, Hearts().health);
 	}
 
@@ -115,6 +131,7 @@ public class HazardTests {
 		slide.AddComponent<WallSlideOne>(); turn.AddComponent<WallRotate>(); turn2.AddComponent<WallRotate>(); spin.AddComponent<WallFullRotate>();
 		GameObject gridLever = Lever<GridLever>("gridLever", 0, grid), lever1 = Lever<Lever1>("lever1", 1, slide), lever2 = Lever<Lever2>("lever2", 2, turn),
 			other2 = Lever<Lever2>("other2", 3, turn2), full = Lever<LeverFullRotate>("full", 4, spin), fake = Lever<FakeLever>("fake", 5);
+		Lever<LeverFullRotate>("full2", 6, Obj("wallFullRotate").With<WallFullRotate>().gameObject);
 		Host.Step();
 		Assert.Equal(new Color(.99f, .99f, .99f, .7f), GameObject.Find("actionBtn").GetComponent<SpriteRenderer>().color);
 

@@ -43,6 +43,12 @@ public class SoundTests {
 		music.AddComponent<BgMusic>();
 		noise.AddComponent<AudioSource>();
 		noise.AddComponent<ButtonNoise>();
+		GameObject box = Obj("box"), grid = Obj("grid");
+		Obj("elec"); Obj("elec2");
+		box.AddComponent<AudioSource>();
+		box.AddComponent<AudioBox1>();
+		grid.AddComponent<AudioSource>();
+		grid.AddComponent<Grid>();
 		Host.Step();
 		AudioSource voice = GameObject.Find("injuryAudio").audio;
 		Assert.Equal(new[] { 0, 0, .6f, .75f }, new[] { voice.volume, music.audio.volume, mouse.audio.volume, noise.audio.volume });
@@ -51,7 +57,13 @@ public class SoundTests {
 		Assert.Equal(0, mouse.audio.volume);
 		Host.Tap("resumebtn");
 		Host.Step();
-		Assert.Equal(new[] { 0, 0, .6f }, new[] { voice.volume, music.audio.volume, mouse.audio.volume });
+		Assert.Equal(new[] { 0, 0, .6f, 0 }, new[] { voice.volume, music.audio.volume, mouse.audio.volume, box.audio.volume });
+		gm.setFx(0);
+		Host.Tap("pauseBtn");
+		Host.Step();
+		Host.Tap("resumebtn");
+		Host.Step();
+		Assert.Equal(new[] { 0, 0f }, new[] { mouse.audio.volume, grid.audio.volume });
 
 		Host.Reset("menu");
 		Program.Menu();
