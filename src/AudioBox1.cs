@@ -12,7 +12,7 @@ public class AudioBox1 : MonoBehaviour {
 	public AudioClip clip4;
 	private float time;
 	private bool playing;
-	ArrayList myAL = new ArrayList ();
+	ArrayList played = new ArrayList ();
 
 	void Start(){
 		manager = GameManager.Instance;
@@ -60,7 +60,7 @@ public class AudioBox1 : MonoBehaviour {
 			// Integer Range excludes the max, so ran is 1 to 4, stored as float.
 			float ran = (float) Random.Range(1,5);
 
-			bool check = myAL.Contains(ran);
+			bool check = played.Contains(ran);
 
 			if(!check){
 
@@ -77,7 +77,7 @@ public class AudioBox1 : MonoBehaviour {
 					audio.clip = clip4;
 				}
 
-				myAL.Add(ran);
+				played.Add(ran);
 
 				playing = true;
 				manager.isTalking = true;
@@ -85,8 +85,8 @@ public class AudioBox1 : MonoBehaviour {
 
 				// Once all four clips have played, the round restarts, so no clip repeats within
 				// it.
-				if(myAL.Count == 4){
-					myAL.Clear();
+				if(played.Count == 4){
+					played.Clear();
 				}			
 
 			}

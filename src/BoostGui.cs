@@ -53,9 +53,9 @@ public class BoostGui : MonoBehaviour {
 		
 	}
 
-	public void setBoost(int bst){
+	public void setBoost(int inp){
 
-		boostCnt = bst;
+		boostCnt = inp;
 		this.guiText.text = "" + boostCnt;
 	}
 	public bool activate(){

@@ -107,7 +107,7 @@ public class CheeseTrigger : MonoBehaviour {
 	/// <summary>
 	/// Waits the given seconds so the chosen voice clip can finish before the result scene loads.
 	/// </summary>
-	IEnumerator MyMethod( float waiting) {
+	IEnumerator loadResult( float waiting) {
 		yield return new WaitForSeconds(waiting);
 
 		Application.LoadLevel ("win_lose");
@@ -141,9 +141,9 @@ public class CheeseTrigger : MonoBehaviour {
 		// When talking is on, the clip left from an earlier setting decides the wait; with no clip
 		// the scene loads after one second.
 		if(audio.clip != null) {
-			StartCoroutine (MyMethod (audio.clip.length));
+			StartCoroutine (loadResult (audio.clip.length));
 		} else {
-			StartCoroutine (MyMethod (1));
+			StartCoroutine (loadResult (1));
 		}
 	}
 }

@@ -4,7 +4,7 @@ using System.Collections;
 public class Conveyor : MonoBehaviour {
 
 	private bool isEnabled;
-	private ArrayList myAL = new ArrayList();
+	private ArrayList onBelt = new ArrayList();
 	public float speed = 2.0f;
 	public int dir = 1;
 
@@ -18,21 +18,21 @@ public class Conveyor : MonoBehaviour {
 		if (isEnabled) {
 			// Every collider inside the belt is pushed sideways each frame; dir sets the
 			// direction, speed the units per second.
-			foreach (Collider2D thing in myAL) {
+			foreach (Collider2D thing in onBelt) {
 				thing.transform.Translate(Time.deltaTime * speed * dir, 0, 0);
 			} 
 		}
 	}
 
 	void OnTriggerEnter2D(Collider2D other) {
-		myAL.Add(other);
+		onBelt.Add(other);
 		isEnabled = true;
 	}
 
 	void OnTriggerExit2D(Collider2D other) {
-		myAL.Remove(other);
+		onBelt.Remove(other);
 		// Movement stops only once the last occupant has left.
-		if(myAL.Count == 0 ) {
+		if(onBelt.Count == 0 ) {
 			isEnabled = false;
 		}
 	}//end OnTriggerExit2D

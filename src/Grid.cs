@@ -15,7 +15,7 @@ public class Grid : MonoBehaviour {
 	
 	private GameObject mouse;
 	private float time;
-	private float time2;
+	private float sparkTime;
 	private bool moved = false;
 	private bool moved2 = false;
 	private bool paused;
@@ -68,7 +68,7 @@ public class Grid : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		time2 += Time.deltaTime;
+		sparkTime += Time.deltaTime;
 		if(wait) {
 			time += Time.deltaTime;
 			
@@ -96,7 +96,7 @@ public class Grid : MonoBehaviour {
 		if (isActive) {
 			// The two sparks take turns each whole second; the moved flags make each jump to a new
 			// height just once per turn.
-			if ((int)time2 % 2 == 0) {
+			if ((int)sparkTime % 2 == 0) {
 				if (!moved) {
 					moved = true;
 					elec.transform.position = new Vector3 (myx, Random.Range (min, max), 0);
@@ -106,7 +106,7 @@ public class Grid : MonoBehaviour {
 				elec.SetActive(false);
 				moved = false;
 			}
-			if ((int)time2 % 2 != 0) {
+			if ((int)sparkTime % 2 != 0) {
 				if (!moved2) {
 					moved2 = true;
 					elec2.transform.position = new Vector3 (myx, Random.Range (min, max), 0);

@@ -63,35 +63,35 @@ public class InjuryAudio : MonoBehaviour
         }
     }
 
-    public void playClip(string catagory)
+    public void playClip(string category)
     {
-        if(catagory == "general" && playing == false && manager.isTalking == false)
+        if(category == "general" && playing == false && manager.isTalking == false)
         {
             // Integer Range excludes the upper bound, so this yields 1 to 4, one per general clip.
-            float clip = UnityEngine.Random.Range(1, 5);
-            bool isIn = generalAr.Contains(clip);
+            float pick = UnityEngine.Random.Range(1, 5);
+            bool isIn = generalAr.Contains(pick);
             if(!isIn)
             {
                 // choose a random clip
-                if(clip == 1.0f)
+                if(pick == 1.0f)
                 {
                     this.audio.clip = chuckMarathon;
                 }
-                else if(clip == 2.0f)
+                else if(pick == 2.0f)
                 {
                     this.audio.clip = peeALittle;
                 }
-                else if(clip == 3.0f)
+                else if(pick == 3.0f)
                 {
                     this.audio.clip = watchTheHair;
                 }
-                else if(clip == 4.0f)
+                else if(pick == 4.0f)
                 {
                     this.audio.clip = wedgie;
                 }
 
                 // add it to the array list so its not repeated
-                generalAr.Add(clip);
+                generalAr.Add(pick);
         
                 playing = true;
                 manager.isTalking = true;
@@ -104,39 +104,39 @@ public class InjuryAudio : MonoBehaviour
                 }
             }else{playClip("general");}
         }
-        if(catagory == "laser" && playing == false && manager.isTalking == false)
+        if(category == "laser" && playing == false && manager.isTalking == false)
         {
             // Yields 1 to 6, matching the six laser clips and the clear at a count of 6.
-            float clip = UnityEngine.Random.Range(1, 7);
-            bool isIn = laserAr.Contains(clip);
+            float pick = UnityEngine.Random.Range(1, 7);
+            bool isIn = laserAr.Contains(pick);
             if(!isIn)
             {
-                if(clip == 1.0f)
+                if(pick == 1.0f)
                 {
                     this.audio.clip = chuckMarathon;
                 }
-                else if(clip == 2.0f)
+                else if(pick == 2.0f)
                 {
                     this.audio.clip = peeALittle;
                 }
-                else if(clip == 3.0f)
+                else if(pick == 3.0f)
                 {
                     this.audio.clip = watchTheHair;
                 }
-                else if(clip == 4.0f)
+                else if(pick == 4.0f)
                 {
                     this.audio.clip = retnia;
                 }
-                else if(clip == 5.0f)
+                else if(pick == 5.0f)
                 {
                     this.audio.clip = gizzard;
                 }
-                else if(clip == 6.0f)
+                else if(pick == 6.0f)
                 {
                     this.audio.clip = wedgie;
                 }
 
-                laserAr.Add(clip);
+                laserAr.Add(pick);
 
                 playing = true;
                 manager.isTalking = true;
@@ -149,23 +149,23 @@ public class InjuryAudio : MonoBehaviour
             }else{playClip("laser");}
         }
 
-        if(catagory == "rage" && playing == false && manager.isTalking == false)
+        if(category == "rage" && playing == false && manager.isTalking == false)
         {
             // Yields 1 or 2; rage has two clips and clears at a count of 2.
-            float clip = UnityEngine.Random.Range(1, 3);
-            bool isIn = rageAr.Contains(clip);
+            float pick = UnityEngine.Random.Range(1, 3);
+            bool isIn = rageAr.Contains(pick);
             if(!isIn)
             {
-                if(clip == 1.0f)
+                if(pick == 1.0f)
                 {
                     this.audio.clip = lookWhatI;
                 }
-                else if(clip == 2.0f)
+                else if(pick == 2.0f)
                 {
                     this.audio.clip = downWSystem;
                 }
 
-                rageAr.Add(clip);
+                rageAr.Add(pick);
 
                 playing = true;
                 manager.isTalking = true;

@@ -25,11 +25,11 @@ public class LevelGroupCam : MonoBehaviour {
         // The unlock checks below use this combined total, not each stage's own count.
         stageTCnt = stage1Cnt + stage2Cnt + stage3Cnt;
         
-        GameObject tLock = GameObject.Find("stage2");
-        s2L = tLock.GetComponent<Stage2Lock>();
+        GameObject stage2G = GameObject.Find("stage2");
+        s2L = stage2G.GetComponent<Stage2Lock>();
         s2L.setCount(stageTCnt);
-        GameObject tLowBack = GameObject.Find("stage3");
-        s3L = tLowBack.GetComponent<Stage3Lock>();
+        GameObject stage3G = GameObject.Find("stage3");
+        s3L = stage3G.GetComponent<Stage3Lock>();
         s3L.setCount(stageTCnt);
         
         GameObject star1G = GameObject.Find("star1Gui");

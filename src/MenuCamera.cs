@@ -29,13 +29,13 @@ public class MenuCamera : MonoBehaviour {
           			if (Input.GetTouch(i).phase == TouchPhase.Ended){
 						 // Collider names must equal the scene names loaded below.
 						 if(hit.collider.name == "play"){
-						     StartCoroutine( MyMethod("groupSelect") );
+						     StartCoroutine( loadAfterNoise("groupSelect") );
 						 }
 						 if(hit.collider.name == "store"){
-                             StartCoroutine( MyMethod("store") );
+                             StartCoroutine( loadAfterNoise("store") );
 						 }
 						 if(hit.collider.name == "options"){
-						     StartCoroutine( MyMethod("options") );
+						     StartCoroutine( loadAfterNoise("options") );
 						 }
   					}
   				}
@@ -46,9 +46,9 @@ public class MenuCamera : MonoBehaviour {
     /// <summary>
     /// Waits 0.75 seconds so the button sound plays before the scene unloads.
     /// </summary>
-    IEnumerator MyMethod(string btn){
+    IEnumerator loadAfterNoise(string level){
         btnN.playClip();
         yield return new WaitForSeconds(.75f);
-        Application.LoadLevel(btn);
+        Application.LoadLevel(level);
     }
 }//end clasas

@@ -50,9 +50,9 @@ public class RageGui : MonoBehaviour {
 
 	}
 
-	public void setRage(int rge){
+	public void setRage(int inp){
 
-		rageCnt = rge;
+		rageCnt = inp;
 		this.guiText.text = "" + rageCnt;
 	}
 
