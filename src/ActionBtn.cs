@@ -24,12 +24,12 @@ public class ActionBtn : MonoBehaviour {
 	}
 
 	void Start(){
-		myRenderer = (SpriteRenderer) gameObject.GetComponent<SpriteRenderer>();
+		myRenderer = gameObject.GetComponent<SpriteRenderer>();
 	}
 	
 	void Update(){
 		if(isEnabled){
-				myRenderer.color = new Color(1,1,1,1f);
+				myRenderer.color = Color.white;
 			}
 		else{
 			// Dimmed and semi-transparent while the button can't be used.

@@ -58,7 +58,7 @@ public class AudioBox1 : MonoBehaviour {
 		// isTalking lives on GameManager, so only one voice line plays at a time.
 		if(!playing && !manager.isTalking){
 			// Integer Range excludes the max, so ran is 1 to 4, stored as float.
-			float ran = (float) Random.Range(1,5);
+			float ran = Random.Range(1,5);
 
 			bool check = played.Contains(ran);
 

@@ -9,7 +9,7 @@ public class Cape : MonoBehaviour {
 
 
 	void Start () {
-		myRenderer = (SpriteRenderer) gameObject.GetComponent<SpriteRenderer>();
+		myRenderer = gameObject.GetComponent<SpriteRenderer>();
 		ownTxt = GameObject.Find("ownedcape");
 		activate(manager.getCape());
 

@@ -96,7 +96,7 @@ public class GameCam : MonoBehaviour
 		//Clamp cameras position
 		newPosition.y = Mathf.Clamp (newPosition.y, -6.5f, 1);
 		// Keeps the camera within the level: y between -6.5 and 1, x between -2 and clampPos.
-		newPosition.x = Mathf.Clamp (newPosition.x, -2f, (float)clampPos);
+		newPosition.x = Mathf.Clamp (newPosition.x, -2f, clampPos);
 		
 		// Time.time soon exceeds 1, so after the first second the camera lands right on
 		// newPosition each frame.

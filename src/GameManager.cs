@@ -103,7 +103,7 @@ public sealed class GameManager
 		if (input < 0) {
 			if((healthCnt + input) >= 0) {
 				healthCnt += input;
-			} else { }
+			}
 		} else if (input >= 0) {
 			healthCnt += input;
 		}
@@ -203,7 +203,7 @@ public sealed class GameManager
 		if (mon < 0) {
 			if((money + mon) >= 0) {
 				money += mon;
-			} else { }
+			}
 		} else if (mon >= 0) {
 			money += mon;
 		}

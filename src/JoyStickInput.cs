@@ -151,22 +151,22 @@ private void configExtras(){
         if(raging){
             if(col.gameObject.name == "wall" 
                     || col.gameObject.name == "robotop"){
-                GameObject boom = Instantiate(explosion, transform.position, 
-                      Quaternion.identity) as GameObject;
+                Instantiate(explosion, transform.position, 
+                      Quaternion.identity);
                 audio.Play();
                 Destroy(col.gameObject);
             }
             if(col.gameObject.name == "wmoveone"
                     || col.gameObject.name == "wallFullRotate"){
-                GameObject boom = Instantiate(explosion, transform.position, 
-                      Quaternion.identity) as GameObject;
+                Instantiate(explosion, transform.position, 
+                      Quaternion.identity);
                 audio.Play();        
                 Destroy(col.gameObject);
             }    
             if(col.gameObject.name == "rotatewall"
                    || col.gameObject.name == "crate"){
-                GameObject boom = Instantiate(explosion, transform.position, 
-                      Quaternion.identity) as GameObject;
+                Instantiate(explosion, transform.position, 
+                      Quaternion.identity);
                 audio.Play();        
                 Destroy(col.gameObject);
             } 

@@ -33,7 +33,7 @@ public class NotEnoughCheese : MonoBehaviour {
 			guiText.material.color = Color.green;
 		}
 		// Calling again restarts display but not the timer.
-		guiText.text = string.Empty + reason;
+		guiText.text = reason;
 		guiText.enabled = true;
 		displaying = true;
     }

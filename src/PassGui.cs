@@ -39,7 +39,7 @@ public class PassGui : MonoBehaviour {
 	
 	public void setPass(int inp){
 		passCnt = inp;
-		guiText.text = string.Empty + passCnt;  
+		guiText.text = "" + passCnt;  
 	}
     
 	public void activate(){
